@@ -334,6 +334,7 @@ public class HudCameraScript : MonoBehaviour {
 	
 	public void playCrashSound ()
 	{
+		Vehicle.GetComponent<AudioSource>().PlayOneShot(crashSoundClip);
 	}
 	public void playBusStart ()
 	{
@@ -342,10 +343,12 @@ public class HudCameraScript : MonoBehaviour {
 	
 	public void playParkingSound()
 	{
+		Vehicle.GetComponent<AudioSource>().PlayOneShot(ParkingClip);
 	}
 	
 	public void playBreakSound ()
 	{
+		Vehicle.GetComponent<AudioSource>().PlayOneShot(breakClip);
 	}
 	
 	public void playBusSound ()
@@ -404,6 +407,7 @@ public class HudCameraScript : MonoBehaviour {
 	}
 	
 	void startFunction (){
+		showObjectiveBar();
 	}
 
 	/// <summary>
