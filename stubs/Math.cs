@@ -20,14 +20,13 @@ namespace UnityEngine
 	public struct Vector2
 	{
 		public float x, y;
-		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 	}
 
 	public struct Quaternion
 	{
 		public float x, y, z, w;
-		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		internal Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 		internal static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
 		static Quaternion Axis(Vector3 axis, float degrees)
@@ -101,6 +100,6 @@ namespace UnityEngine
 	public struct Ray
 	{
 		public Vector3 origin, direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+		internal Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
 	}
 }

@@ -100,8 +100,7 @@ public class Jobs : Play
 		Run("press GUIManager1.skipBtn", "press GUIManager1.LaterBtn");
 		Assert.False(Shown("SkipDialog"));
 		Run("press GUIManager1.skipBtn", "press GUIManager1.watchNowBtn");
-		Assert.Equal("Game Over", Engine.Scene);
-		Assert.Equal("Skip", PlayerPrefs.GetString("GameOver"));
+		Ended("Skip");
 		Level(3, 2);
 		Run("press GUIManager1.pauseBtn", "press GUIManager1.MenuBtn");
 		Assert.Equal("Main Menu", Engine.Scene);
@@ -133,8 +132,7 @@ public class Jobs : Play
 		Run("enter Car1 EndPoint", "wait 2.9");
 		Assert.Equal("Level1", Engine.Scene);
 		Run("wait 0.1");
-		Assert.Equal("Game Over", Engine.Scene);
-		Assert.Equal("LevelComplete", PlayerPrefs.GetString("GameOver"));
+		Ended("LevelComplete");
 		Assert.Equal(100, Pref("Earning"));
 	}
 
@@ -143,8 +141,7 @@ public class Jobs : Play
 	{
 		Level(1);
 		Run("wait 1", "enter Car1 Hardle");
-		Assert.Equal("Game Over", Engine.Scene);
-		Assert.Equal("Crash", PlayerPrefs.GetString("GameOver"));
+		Ended("Crash");
 		Assert.Equal(0, Pref("Time"));
 	}
 
@@ -214,7 +211,7 @@ public class Jobs : Play
 		Assert.Contains("audio: Truck one-shot busStart\naudio: Truck one-shot brake\naudio: Truck one-shot parking", Said.Replace("\r", ""));
 		Run("press HudCameraScript.consumeLife", "wait 0.02");
 		Assert.Contains("audio: Truck one-shot crash", Said);
-		Assert.Equal("Crash", PlayerPrefs.GetString("GameOver"));
+		Ended("Crash");
 	}
 
 	[Fact]
@@ -242,8 +239,7 @@ public class Jobs : Play
 		Assert.Equal("BackGateUp", Script<Animation>("BackGate").playing);
 		Assert.False(Shown("JoyStick"));
 		Run("move Truck 0 1 60", "wait 0.04");
-		Assert.Equal("Game Over", Engine.Scene);
-		Assert.Equal("LevelComplete", PlayerPrefs.GetString("GameOver"));
+		Ended("LevelComplete");
 	}
 
 	[Fact]
@@ -251,8 +247,7 @@ public class Jobs : Play
 	{
 		Level(12);
 		Run("hit Truck Hardle", "wait 0.02");
-		Assert.Equal("Game Over", Engine.Scene);
-		Assert.Equal("Crash", PlayerPrefs.GetString("GameOver"));
+		Ended("Crash");
 	}
 
 	[Fact]

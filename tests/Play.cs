@@ -37,6 +37,13 @@ public abstract class Play
 		Run("load " + (scene ?? "Level" + level), "wait 0.02");
 	}
 
+	/// <summary>The level ended with this result and Game Over is open.</summary>
+	protected static void Ended(string result)
+	{
+		Assert.Equal("Game Over", Engine.Scene);
+		Assert.Equal(result, PlayerPrefs.GetString("GameOver"));
+	}
+
 	protected static void GameOver(string result, int level)
 	{
 		PlayerPrefs.SetString("GameOver", result);

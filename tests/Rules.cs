@@ -34,12 +34,12 @@ public class Rules : Play
 		Hud().mytime = 0;
 		Hud().lifes = 0;
 		Run("wait 0.02");
-		Assert.Equal("Crash", PlayerPrefs.GetString("GameOver"));
+		Ended("Crash");
 		Level(11);
 		Hud().endPosition = true;
 		Hud().mytime = 0;
 		Run("wait 0.02");
-		Assert.Equal("TimeUp", PlayerPrefs.GetString("GameOver"));
+		Ended("TimeUp");
 		Assert.Equal(0, Pref("Earning"));
 	}
 
@@ -52,7 +52,7 @@ public class Rules : Play
 		Assert.Equal(1, Hud().lifes);
 		Assert.Single(Said.Split('\n'), line => line.Contains("one-shot crash"));
 		Run("wait 0.24", "press HudCameraScript.consumeLife", "wait 0.02");
-		Assert.Equal("Crash", PlayerPrefs.GetString("GameOver"));
+		Ended("Crash");
 	}
 
 	[Fact]
@@ -130,8 +130,7 @@ public class Rules : Play
 	public void CarLevelWithoutATimeForTheLevelEndsAsTimeUp()
 	{
 		Level(11, 1, "Level1");
-		Assert.Equal("Game Over", Engine.Scene);
-		Assert.Equal("TimeUp", PlayerPrefs.GetString("GameOver"));
+		Ended("TimeUp");
 	}
 
 	[Fact]
