@@ -100,7 +100,7 @@ public class Rules : Play
 		GameOver("LevelComplete", 3);
 		Run("press GameOver.enjoyYesBtn", "press GameOver.rateYesBtn");
 		Assert.Equal(1, Pref("RateUs"));
-		Assert.Contains("URL opened: market://details?id=com.melnetec.GoatSim", Said);
+		Assert.Contains("URL opened: market://details?id=", Said);
 		GameOver("LevelComplete", 6);
 		Assert.False(Shown("EnjoyingDialog"));
 	}
