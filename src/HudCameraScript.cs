@@ -43,6 +43,8 @@ public class HudCameraScript : MonoBehaviour {
 	
 	[HideInInspector]
 	public bool isPause;
+	// The listener volume when paused, given back on resume so a muted game stays muted.
+	float volumeBeforePause;
 	[HideInInspector]
 	public bool gameOver;
 	[HideInInspector]
@@ -411,11 +413,12 @@ public class HudCameraScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Mutes all audio through the global listener. isPause stops the timer and HUD clicks, and the
-	/// pause menu replaces the HUD.
+	/// Mutes all audio through the global listener until resumeFunction. isPause stops the timer and
+	/// HUD clicks, and the pause menu replaces the HUD.
 	/// </summary>
 	public void pauseFunction ()
 	{
+		volumeBeforePause = AudioListener.volume;
 		AudioListener.volume = 0;
 		isPause = true;
 		driveScript.applyBreak();
@@ -425,6 +428,7 @@ public class HudCameraScript : MonoBehaviour {
 	
 	public void resumeFunction ()
 	{
+		AudioListener.volume = volumeBeforePause;
 		isPause = false;
 		driveScript.releaseBreak();
 		hudObj.SetActive(true);
