@@ -59,6 +59,7 @@ public class AnimalController : MonoBehaviour
             transform.GetComponent<Animation>().Play("idle");
             this.transform.Translate(0, 0, 0);
             value = 0;
+            StopCoroutine("Delay");
         }
      //   sides
       
@@ -607,11 +608,11 @@ public class GameOver : MonoBehaviour
         }
          if (PlayerPrefs.GetString("GameOver") == "LevelComplete")
          {
-             // Unlocks only when the highest unlocked level was played, so replaying an older
-             // level unlocks nothing.
-             if (PlayerPrefs.GetInt("UnlockedLevel") == PlayerPrefs.GetInt("Level"))
+             // Unlocks the level after the one played unless it is already unlocked, so replaying
+             // an older level unlocks nothing.
+             if (PlayerPrefs.GetInt("UnlockedLevel") <= PlayerPrefs.GetInt("Level"))
              {
-                 PlayerPrefs.SetInt("UnlockedLevel", PlayerPrefs.GetInt("UnlockedLevel") + 1);
+                 PlayerPrefs.SetInt("UnlockedLevel", PlayerPrefs.GetInt("Level") + 1);
              }
              
             // Asks every third level, including level 0, until the player chooses to rate.

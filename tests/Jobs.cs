@@ -206,6 +206,7 @@ public class Jobs : Play
 		Assert.Equal(100, Script<WheelCollider>("Wheel2").brakeTorque);
 		Run("press HudCameraScript.resumeFunction", "click CameraButton");
 		Assert.True(Shown("Hud"));
+		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal(3, hud.cameraPosition);
 		Run("press HudCameraScript.playBusStart", "press HudCameraScript.playBreakSound", "press HudCameraScript.playParkingSound");
 		Assert.Contains("audio: Truck one-shot busStart\naudio: Truck one-shot brake\naudio: Truck one-shot parking", Said.Replace("\r", ""));

@@ -82,11 +82,14 @@ public class Rules : Play
 	}
 
 	[Fact]
-	public void LevelCompleteUnlocksOnlyFromTheHighestLevelAndHidesNextAfterLevelTen()
+	public void LevelCompleteUnlocksOnlyPastTheHighestLevelAndHidesNextAfterLevelTen()
 	{
 		PlayerPrefs.SetInt("UnlockedLevel", 3);
 		GameOver("LevelComplete", 2);
 		Assert.Equal(3, Pref("UnlockedLevel"));
+		// Level 3 skipped, so level 4 was played from its Next button.
+		GameOver("LevelComplete", 4);
+		Assert.Equal(5, Pref("UnlockedLevel"));
 		GameOver("LevelComplete", 10);
 		Assert.True(Shown("LevelCompletePanel"));
 		Assert.False(Shown("NextButton"));
