@@ -152,7 +152,7 @@ public class DriveScript : MonoBehaviour
     public HudCameraScript hudScript;
     public AudioClip ignition;
     public AudioClip idle;
-    int Platform;
+    RuntimePlatform Platform;
 
     public float enginePower = 30;
     public float engineStart = 1;
@@ -168,7 +168,7 @@ public class DriveScript : MonoBehaviour
         GetComponent<AudioSource>().clip = ignition;
         GetComponent<AudioSource>().Play();
         StartCoroutine("Delay");
-        Platform = (int)Application.platform;
+        Platform = Application.platform;
  
         hudCameraObj = GameObject.Find("Hud Camera");
         hudScript = (HudCameraScript)hudCameraObj.GetComponent("HudCameraScript");
@@ -176,11 +176,10 @@ public class DriveScript : MonoBehaviour
     void Update()
     {
         gameObject.GetComponent<Rigidbody>().centerOfMass = centerOfMass;
-        Vector3 forward = transform.TransformDirection(Vector3.up);
-        Vector3 down = transform.TransformDirection(Vector3.forward);
+        Vector3 up = transform.TransformDirection(Vector3.up);
         // Casts 300 units along the truck's local down axis to detect the LoadingPoint and
         // EndPoint markers it drives over.
-        if (Physics.Raycast(transform.position, -forward, out hit, 300))
+        if (Physics.Raycast(transform.position, -up, out hit, 300))
         {
             Debug.DrawLine(transform.position, hit.point, Color.red);
             if (hit.collider.gameObject.tag == "LoadingPoint")
@@ -218,7 +217,7 @@ public class DriveScript : MonoBehaviour
 
         // On this platform keyboard axes and the space bar replace the accelerator and steer
         // values.
-        if (Platform == 7)
+        if (Platform == RuntimePlatform.WindowsEditor)
         {
             power = Input.GetAxis("Vertical") * enginePower;
             steer = Input.GetAxis("Horizontal") * maxSteer;
