@@ -156,9 +156,9 @@ public class HudCameraScript : MonoBehaviour {
 		}
 
 		gameCalculation();
-		// m is reset every frame; an Ended touch is passed on only when its index matches the last
-		// touch that began this frame.
-		int m = 0;
+		// beganTouch is reset every frame; an Ended touch is passed on only when its index matches
+		// the last touch that began this frame.
+		int beganTouch = 0;
 		if(Input.touchCount > 0)
 		{
 			for(int i = 0; i< Input.touchCount; i++)
@@ -169,14 +169,14 @@ public class HudCameraScript : MonoBehaviour {
 					
 					if(touch.phase == TouchPhase.Began)
 					{
-						m = i;
+						beganTouch = i;
 						touchBegainFunctions(hit);
 					}
 					
 					if(touch.phase == TouchPhase.Ended)
 					{
 						
-						if(i == m)
+						if(i == beganTouch)
 							touchEndFunctions(hit);
 					}
 				}

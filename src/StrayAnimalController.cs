@@ -6,7 +6,7 @@ public class StrayAnimalController : MonoBehaviour {
 	RaycastHit hit;
 
 	public Vector3 centreofMass;
-	int n = 3;
+	int state = 3;
     // Use this for initialization
     void Start () {
 		StartCoroutine ("Delay");
@@ -16,24 +16,24 @@ public class StrayAnimalController : MonoBehaviour {
 		// The centre of mass is reapplied every frame.
 		GetComponent<Rigidbody>().centerOfMass = centreofMass;
 
-			// n picks the state. 1 runs forward at 5 units/s, and 2 walks at 1 unit/s while
+			// state 1 runs forward at 5 units/s, and 2 walks at 1 unit/s while
 			// turning 0.5° per frame. 3 idles, which is the start state, and 4 eats.
-			if(n ==1){
+			if(state ==1){
 			GetComponent<Animation>().Play("run");
 
 			transform.Translate (0f, 0f, 5f * Time.deltaTime);
 			}
-			if(n ==2){
+			if(state ==2){
 			GetComponent<Animation>().Play("walk");
 				transform.Rotate (0f, .5f, 0f);
 				transform.Translate (0f, 0f, 1f * Time.deltaTime);
 
 			}
-			if(n ==3){
+			if(state ==3){
 			GetComponent<Animation>().Play("idle");
 			}
 
-			if(n ==4){
+			if(state ==4){
 			GetComponent<Animation>().Play("eat");
 			}			
 	}
@@ -42,29 +42,29 @@ public class StrayAnimalController : MonoBehaviour {
 
 		yield return new WaitForSeconds(10);
 
-		// The integer Random.Range excludes its max, so n is 1–4. A new state is picked every 10
+		// The integer Random.Range excludes its max, so state is 1–4. A new state is picked every 10
 		// s.
-		n = Random.Range (1 , 5);
+		state = Random.Range (1 , 5);
 
-		switch (n) {
+		switch (state) {
 
 		case 1:
-			n =1;
+			state =1;
 
 			break;
 
 		case 2:
-			n =2;
+			state =2;
 
 			break;
 
 		case 3:
-			n =3;
+			state =3;
 
 			break;
 
 		case 4:
-			n =4;
+			state =4;
 
 			break;
 

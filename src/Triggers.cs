@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 public class Triggers : MonoBehaviour
 {
 	public GameObject backGate;
-	bool flag = true;
+	bool canStartDelivery = true;
 	GameObject parking;
 	public GameObject RCCCanvas;
 
@@ -24,11 +24,11 @@ public class Triggers : MonoBehaviour
 			other.GetComponent<Collider> ().gameObject.SetActive (false);
 			PlayerPrefs.SetInt ("NextTarget", PlayerPrefs.GetInt ("NextTarget") + 1);
 		}
-		// flag is never reset here, so only the first loading point this vehicle enters starts a
-		// delivery.
-		if(other.GetComponent<Collider>().tag == "LoadingPoint" && flag == true)
+		// canStartDelivery is never reset here, so only the first loading point this vehicle enters
+		// starts a delivery.
+		if(other.GetComponent<Collider>().tag == "LoadingPoint" && canStartDelivery == true)
 		{
-			flag = false;
+			canStartDelivery = false;
 			// Freezes the vehicle during the two-second wait before the point is cleared.
 			GetComponent<Rigidbody> ().isKinematic = true;
 			parking = other.GetComponent<Collider> ().gameObject;

@@ -9,7 +9,7 @@ public class AnimalController : MonoBehaviour
     public GameObject CNJoyStick;
     [HideInInspector]
     public CNJoystick CNJoyStickScript;
-    int value;
+    int running;
     public Vector3 centerOfMass;
     public int TotalAnimals;
     public GameObject RCCCanvas;
@@ -27,9 +27,9 @@ public class AnimalController : MonoBehaviour
 
         if (CNJoyStickScript.yMovement > 0 && CNJoyStickScript.xMovement < 0.3 && CNJoyStickScript.xMovement >-0.3 )
         {
-            // value stays 0 until Delay finishes, so the goat walks at 1 unit/s for the first 5
+            // running stays 0 until Delay finishes, so the goat walks at 1 unit/s for the first 5
             // seconds of holding forward and then runs at 5 units/s.
-            if(value==0)
+            if(running==0)
             {
             transform.GetComponent<Animation>().Play("walk");
             this.transform.Translate(0, 0, 1 * Time.deltaTime);
@@ -58,7 +58,7 @@ public class AnimalController : MonoBehaviour
         {
             transform.GetComponent<Animation>().Play("idle");
             this.transform.Translate(0, 0, 0);
-            value = 0;
+            running = 0;
             StopCoroutine("Delay");
         }
      //   sides
@@ -88,7 +88,7 @@ public class AnimalController : MonoBehaviour
     IEnumerator Delay()
     {
         yield return new WaitForSeconds(5);
-        value = 1;
+        running = 1;
 
     }
     void OnTriggerEnter(Collider other)
