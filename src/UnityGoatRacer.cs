@@ -367,8 +367,6 @@ public class FollowTarget : MonoBehaviour
 
         currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 
-        Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
-
         transform.Rotate(new Vector3(0, currentRotationAngle, 0));
         // LookAt replaces the rotation applied above, so the object always ends facing the target.
         transform.LookAt(target);
